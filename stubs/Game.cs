@@ -1,0 +1,34 @@
+// Stand-in for the game's own classes, which stand in the global namespace, written for this
+// project: Game, which spawns the player.
+using UnityEngine;
+
+public class Game : MonoBehaviour
+{
+    public static Game instance = null!;
+
+    private bool m_firstSpawn = true;
+
+    private float? m_spawnTime;
+
+    private void Awake()
+    {
+        instance = this;
+    }
+
+    /// <summary>
+    /// Asks for the player to spawn once delay seconds of game time have passed.
+    /// </summary>
+    public void RequestRespawn(float delay, bool afterDeath = false)
+    {
+        m_spawnTime = Time.time + delay;
+    }
+
+    private void Update()
+    {
+        if (m_spawnTime <= Time.time)
+        {
+            m_spawnTime = null;
+            m_firstSpawn = false;
+        }
+    }
+}

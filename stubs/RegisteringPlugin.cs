@@ -1,0 +1,30 @@
+// Shared by the PieceManager and ItemManager stand-ins, written for this project: what they take
+// from the plug-in that registers with them.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+internal static class RegisteringPlugin
+{
+    private static readonly Dictionary<string, AssetBundle> Bundles = new();
+
+    /// <summary>
+    /// The prefab from the bundle that the plug-in's assembly embeds under that file name; each
+    /// bundle is read once.
+    /// </summary>
+    public static GameObject LoadPrefab(Assembly assembly, string bundleName, string prefabName)
+    {
+        if (!Bundles.TryGetValue(bundleName, out AssetBundle bundle))
+        {
+            string resource = assembly.GetManifestResourceNames().FirstOrDefault(n => n.EndsWith("." + bundleName)) ??
+                              throw new InvalidOperationException($"Asset bundle {bundleName} is not embedded in {assembly.GetName().Name}");
+            using Stream stream = assembly.GetManifestResourceStream(resource)!;
+            Bundles[bundleName] = bundle = AssetBundle.LoadFromStream(stream);
+        }
+        return bundle.LoadAsset<GameObject>(prefabName) ??
+               throw new InvalidOperationException($"Prefab {prefabName} is not in asset bundle {bundleName}");
+    }
+}
