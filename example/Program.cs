@@ -1,5 +1,6 @@
-// The host's part, and no more: loads the plug-in as the mod loader does, prints what it registered,
-// starts the game and spawns the player, then waits so that the config file can be edited meanwhile.
+// The host's part, and no more: loads the plug-in as the mod loader does and opens the start screen,
+// prints what the libraries report, starts the game and spawns the player, then waits so that the
+// config file can be edited meanwhile.
 using System;
 using System.Linq;
 using BepInEx;
@@ -11,6 +12,7 @@ using PieceManager;
 using UnityEngine;
 
 Chainloader.LoadPlugins(typeof(ElementalFallsPlugin).Assembly);
+new GameObject("_FejdStartup").AddComponent<FejdStartup>();
 BaseUnityPlugin plugin = Chainloader.PluginInfos[ElementalFallsPlugin.ModGUID].Instance;
 Console.WriteLine($"Config file: {plugin.Config.ConfigFilePath}");
 
@@ -33,6 +35,7 @@ Console.WriteLine($"Six seconds of game time after the first respawn, spawned: {
 
 Console.WriteLine("Edit the config file now to see it reloaded; press Enter to exit.");
 Console.ReadLine();
+PrintRecipes();
 
 static void PrintRecipes()
 {

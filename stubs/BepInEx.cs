@@ -1,8 +1,9 @@
 // Stand-in for the BepInEx 5 mod loader, written for this project: the plug-in attribute and base
-// class, the loader that creates plug-ins, the config folder, config files, log sources and keyboard
-// shortcuts.
+// class, the loader that creates plug-ins, the config folder, config files with their entries, log
+// sources and keyboard shortcuts.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -80,11 +81,13 @@ namespace BepInEx.Bootstrap
 namespace BepInEx.Configuration
 {
     /// <summary>
-    /// A file of [Section] headers and "Key = value" lines; lines starting with # are comments.
+    /// A file of [Section] headers and "Key = value" lines; lines starting with # are comments. The
+    /// values it holds without a bound entry are written back as they were.
     /// </summary>
     public class ConfigFile
     {
         private readonly object ioLock = new();
+        private readonly Dictionary<(string section, string key), ConfigEntryBase> entries = new();
         private readonly Dictionary<(string section, string key), string> fileValues = new();
 
         public ConfigFile(string configPath)
@@ -99,6 +102,32 @@ namespace BepInEx.Configuration
 
         public string ConfigFilePath { get; }
 
+        /// <summary>
+        /// The entry for that section and key, bound once: its value is the file's where the file has
+        /// one, else the default.
+        /// </summary>
+        public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, string description)
+        {
+            lock (ioLock)
+            {
+                if (entries.TryGetValue((section, key), out ConfigEntryBase bound))
+                {
+                    return (ConfigEntry<T>)bound;
+                }
+                ConfigEntry<T> entry = new(defaultValue, description);
+                if (fileValues.TryGetValue((section, key), out string text))
+                {
+                    entry.Serialized = text;
+                }
+                entries[(section, key)] = entry;
+                return entry;
+            }
+        }
+
+        /// <summary>
+        /// Reads the file again and sets each bound entry that it holds; an entry whose value changes
+        /// raises SettingChanged.
+        /// </summary>
         public void Reload()
         {
             lock (ioLock)
@@ -117,6 +146,13 @@ namespace BepInEx.Configuration
                         fileValues[(section, line.Substring(0, equals).Trim())] = line.Substring(equals + 1).Trim();
                     }
                 }
+                foreach (KeyValuePair<(string section, string key), ConfigEntryBase> entry in entries)
+                {
+                    if (fileValues.TryGetValue(entry.Key, out string text))
+                    {
+                        entry.Value.Serialized = text;
+                    }
+                }
             }
         }
 
@@ -125,16 +161,70 @@ namespace BepInEx.Configuration
             lock (ioLock)
             {
                 StringBuilder text = new();
-                foreach (IGrouping<string, (string section, string key)> section in fileValues.Keys.GroupBy(k => k.section))
+                foreach (IGrouping<string, (string section, string key)> section in
+                         entries.Keys.Concat(fileValues.Keys).Distinct().GroupBy(k => k.section))
                 {
                     text.AppendLine($"[{section.Key}]").AppendLine();
                     foreach ((string section, string key) setting in section)
                     {
-                        text.AppendLine($"{setting.key} = {fileValues[setting]}").AppendLine();
+                        if (entries.TryGetValue(setting, out ConfigEntryBase entry))
+                        {
+                            text.AppendLine($"## {entry.Description}");
+                        }
+                        text.AppendLine($"{setting.key} = {entry?.Serialized ?? fileValues[setting]}").AppendLine();
                     }
                 }
                 File.WriteAllText(ConfigFilePath, text.ToString());
             }
+        }
+    }
+
+    public abstract class ConfigEntryBase
+    {
+        protected ConfigEntryBase(string description)
+        {
+            Description = description;
+        }
+
+        public string Description { get; }
+
+        /// <summary>
+        /// The value as the file writes it.
+        /// </summary>
+        internal abstract string Serialized { get; set; }
+    }
+
+    public sealed class ConfigEntry<T> : ConfigEntryBase
+    {
+        private T value;
+
+        internal ConfigEntry(T defaultValue, string description) : base(description)
+        {
+            value = defaultValue;
+        }
+
+        public event EventHandler? SettingChanged;
+
+        /// <summary>
+        /// Setting another value than it holds raises SettingChanged.
+        /// </summary>
+        public T Value
+        {
+            get => value;
+            set
+            {
+                if (Equals(this.value, value)) return;
+                this.value = value;
+                SettingChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        internal override string Serialized
+        {
+            get => Convert.ToString(value, CultureInfo.InvariantCulture);
+            set => Value = (T)(typeof(T).IsEnum
+                ? Enum.Parse(typeof(T), value)
+                : Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture));
         }
     }
 

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using BepInEx.Bootstrap;
+using BepInEx.Configuration;
 using UnityEngine;
 
 internal static class RegisteringPlugin
@@ -27,4 +29,10 @@ internal static class RegisteringPlugin
         return bundle.LoadAsset<GameObject>(prefabName) ??
                throw new InvalidOperationException($"Prefab {prefabName} is not in asset bundle {bundleName}");
     }
+
+    /// <summary>
+    /// The config file of the loaded plug-in whose assembly this is.
+    /// </summary>
+    public static ConfigFile Config(Assembly assembly) =>
+        Chainloader.PluginInfos.Values.First(p => p.Instance.GetType().Assembly == assembly).Instance.Config;
 }

@@ -141,6 +141,33 @@ public sealed class PluginTests(PluginFixture plugin) : IClassFixture<PluginFixt
     }
 
     [Fact]
+    public void Job7_ConfigEntriesOverrideTheCodesValuesAndFollowEdits()
+    {
+        ConcurrentQueue<string> logged = Capture();
+        WriteConfig(
+            "[ElementalFalls Hammer]\nCrafting Costs = Wood:5,Stone:1\n[WaterFall]\nCrafting Station = Forge\n");
+        Assert.True(SpinWait.SpinUntil(() => logged.Contains(ReloadMessage), TimeSpan.FromSeconds(10)));
+
+        new GameObject("_FejdStartup").AddComponent<FejdStartup>();
+        Assert.Equal("Wood:5,Stone:1", Items.ElementalFallsHammer.RequiredItems.ToString());
+        Assert.Equal("Wood:3,Stone:2", Items.ElementalFallsHammer.RequiredUpgradeItems.ToString());
+        Assert.Equal(PieceManager.CraftingTable.Forge, Piece.WaterFall.Crafting.Station);
+        Assert.Equal(PieceManager.CraftingTable.Workbench, Piece.FireFall.Crafting.Station);
+        string written = File.ReadAllText(plugin.Config.ConfigFilePath);
+        Assert.Equal(41, written.Split('\n').Count(line => line.StartsWith("[")));
+        Assert.Contains("Crafting Costs = GreydwarfEye:1:True", written);
+
+        WriteConfig(
+            written.Replace("Crafting Station Level = 1", "Crafting Station Level = 2").Replace("Guck:1:True", "Guck:2:False"));
+        Assert.True(SpinWait.SpinUntil(() => Items.ElementalFallsHammer.Crafting.Stations.Single().Level == 2, TimeSpan.FromSeconds(10)));
+        Assert.True(SpinWait.SpinUntil(() => Piece.PoisonFall.RequiredItems.ToString() == "Guck:2:False", TimeSpan.FromSeconds(10)));
+
+        WriteConfig("[ElementalFalls Hammer]\nCrafting Station Level = two\n");
+        Assert.True(SpinWait.SpinUntil(() => logged.Any(m => m.StartsWith("There was an issue loading ElementalFalls.cfg")),
+            TimeSpan.FromSeconds(10)));
+    }
+
+    [Fact]
     public void Job8_ShortcutFiresOnTheMainKeyWithEveryModifierHeld()
     {
         KeyboardShortcut shortcut = new(KeyCode.F, KeyCode.LeftControl);
@@ -167,6 +194,16 @@ public sealed class PluginTests(PluginFixture plugin) : IClassFixture<PluginFixt
         Assert.False(modifierMissing.IsKeyDown() || modifierMissing.IsKeyHeld());
         EngineHost.ReleaseKey(KeyCode.G);
         EngineHost.ReleaseKey(KeyCode.LeftShift);
+    }
+
+    /// <summary>
+    /// Replaces the config file whole, as an editor that saves by renaming does, so that no reload
+    /// reads it half written.
+    /// </summary>
+    private void WriteConfig(string text)
+    {
+        File.WriteAllText(plugin.Config.ConfigFilePath + ".tmp", text);
+        File.Move(plugin.Config.ConfigFilePath + ".tmp", plugin.Config.ConfigFilePath, true);
     }
 
     private static void RunFrames(int count)
