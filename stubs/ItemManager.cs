@@ -37,8 +37,7 @@ public class Item
 
     static Item()
     {
-        new Harmony("ItemManager").Patch(AccessTools.DeclaredMethod(typeof(FejdStartup), "Awake"),
-            postfix: new HarmonyMethod(AccessTools.DeclaredMethod(typeof(Item), nameof(BindConfigs))));
+        RegisteringPlugin.HookStartScreen("ItemManager", AccessTools.DeclaredMethod(typeof(Item), nameof(BindConfigs)));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -96,17 +95,6 @@ public class Item
             upgradeCosts.SettingChanged += Apply;
             config.Save();
         }
-    }
-}
-
-public class LocalizeKey
-{
-    public string Text { get; private set; } = "";
-
-    public LocalizeKey English(string text)
-    {
-        Text = text;
-        return this;
     }
 }
 

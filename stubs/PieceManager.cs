@@ -37,8 +37,7 @@ public class BuildPiece
 
     static BuildPiece()
     {
-        new Harmony("PieceManager").Patch(AccessTools.DeclaredMethod(typeof(FejdStartup), "Awake"),
-            postfix: new HarmonyMethod(AccessTools.DeclaredMethod(typeof(BuildPiece), nameof(BindConfigs))));
+        RegisteringPlugin.HookStartScreen("PieceManager", AccessTools.DeclaredMethod(typeof(BuildPiece), nameof(BindConfigs)));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -92,17 +91,6 @@ public class BuildPiece
         {
             config.Save();
         }
-    }
-}
-
-public class LocalizeKey
-{
-    public string Text { get; private set; } = "";
-
-    public LocalizeKey English(string text)
-    {
-        Text = text;
-        return this;
     }
 }
 

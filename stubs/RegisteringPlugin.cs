@@ -1,5 +1,6 @@
 // Shared by the PieceManager and ItemManager stand-ins, written for this project: what they take
-// from the plug-in that registers with them.
+// from the plug-in that registers with them, their hook on the game's start screen and their English
+// texts.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using BepInEx.Bootstrap;
 using BepInEx.Configuration;
+using HarmonyLib;
 using UnityEngine;
 
 internal static class RegisteringPlugin
@@ -35,4 +37,22 @@ internal static class RegisteringPlugin
     /// </summary>
     public static ConfigFile Config(Assembly assembly) =>
         Chainloader.PluginInfos.Values.First(p => p.Instance.GetType().Assembly == assembly).Instance.Config;
+
+    /// <summary>
+    /// Runs the library's postfix after the start screen's Awake, as libraries hook the game, which
+    /// knows nothing of them.
+    /// </summary>
+    public static void HookStartScreen(string library, MethodInfo postfix) =>
+        new Harmony(library).Patch(AccessTools.DeclaredMethod(typeof(FejdStartup), "Awake"), postfix: new HarmonyMethod(postfix));
+}
+
+public class LocalizeKey
+{
+    public string Text { get; private set; } = "";
+
+    public LocalizeKey English(string text)
+    {
+        Text = text;
+        return this;
+    }
 }
