@@ -16,7 +16,7 @@ public static class Piece
     /// </summary>
     public static BuildPiece WaterFall { get; private set; } = null!;
 
-    public static BuildPiece WaterFalltAlt { get; private set; } = null!;
+    public static BuildPiece WaterFallAlt { get; private set; } = null!;
 
     public static BuildPiece FireFall { get; private set; } = null!;
 
@@ -141,14 +141,14 @@ public static class Piece
 
         // A second waterfall variant with its own prefab, at the same cost and in the same
         // category as WaterFall.
-        WaterFalltAlt = new BuildPiece(bundleName, "ef_waterfallalt");
-        WaterFalltAlt.Name.English("WaterFall Alt");
-        WaterFalltAlt.Description.English("An alt placeable waterfall");
-        WaterFalltAlt.RequiredItems.Add("GreydwarfEye", 1, true);
-        WaterFalltAlt.Category.Set("Fall");
-        WaterFalltAlt.Tool.Add("ef_hammer");
-        WaterFalltAlt.Crafting.Set(CraftingTable.Workbench);
-        WaterFalltAlt.SpecialProperties = new SpecialProperties { NoConfig = false };
+        WaterFallAlt = new BuildPiece(bundleName, "ef_waterfallalt");
+        WaterFallAlt.Name.English("WaterFall Alt");
+        WaterFallAlt.Description.English("An alt placeable waterfall");
+        WaterFallAlt.RequiredItems.Add("GreydwarfEye", 1, true);
+        WaterFallAlt.Category.Set("Fall");
+        WaterFallAlt.Tool.Add("ef_hammer");
+        WaterFallAlt.Crafting.Set(CraftingTable.Workbench);
+        WaterFallAlt.SpecialProperties = new SpecialProperties { NoConfig = false };
 
         FireFall = new BuildPiece(bundleName, "ef_firefall");
         FireFall.Name.English("Turbulent FireFall");

@@ -42,7 +42,7 @@ public static class Reload
         // Only show user notifications if player has spawned
         if (PlayerHasSpawned)
         {
-            ElementalFallsLogger.LogInfo($"✓ Configuration reloaded successfully");
+            ElementalFallsLogger.LogInfo("✓ Configuration reloaded successfully");
         }
     }
 }
